@@ -1,0 +1,19 @@
+namespace LanleFen
+{
+	public class SCShowCrossAds : SCMessage
+	{
+		public string urlImage;
+
+		public string urlStore;
+
+		public SCShowCrossAds() : base() {}
+
+		
+		/// <summary>
+		/// Event name matched against incoming server messages.
+		/// </summary>
+		public override string GetEvent() => "sc_show_cross_ads";
+
+		public override void OnData() {}
+	}
+}
