@@ -296,7 +296,7 @@ public class EventNoelManager : MonoBehaviour
         var timeSpanNoel = GameContext.GetTimeSpan(endTimeEventNoel, System.DateTime.Now);
         // While a day or more remains, only whole days are shown; otherwise the seconds left drive
         // the countdown.
-        if (timeSpanNoel.TotalDays > 0)
+        if (timeSpanNoel.TotalDays >= 1)
         {
             textTimeEventNoel.text = (int)timeSpanNoel.TotalDays + " days";
             textTimeEventNoel2.text = string.Empty + (int)timeSpanNoel.TotalDays;
@@ -345,8 +345,7 @@ public class EventNoelManager : MonoBehaviour
     /// <param name="boxIndex"></param>
     public void SelectBox(int boxIndex)
     {
-        // Selecting the box that is already selected does nothing; PurchaseCandySuccess still
-        // calls this but nothing refreshes then.
+        // Selecting the box that is already selected does nothing.
         if (boxIndex != currentIndexBox)
         {
             currentIndexBox = boxIndex;
@@ -728,14 +727,17 @@ public class EventNoelManager : MonoBehaviour
     }
 
     /// <summary>
-    /// CheckBox runs before SelectBox so the selected box shows the new claim state.
+    /// CheckBox runs before SelectBox so the selected box shows the new claim state; the index is
+    /// cleared first so that SelectBox shows the same box again.
     /// </summary>
     public void PurchaseCandySuccess()
     {
         CheckBox();
         SetSliderProgress();
         textNumberCandyCollected.text = string.Empty + GameContext.currentNumberCandyEventNoel;
-        SelectBox(currentIndexBox);
+        int indexBox = currentIndexBox;
+        currentIndexBox = -1;
+        SelectBox(indexBox);
     }
 
     void SetPricePackCandy()

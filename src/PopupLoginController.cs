@@ -1,9 +1,6 @@
-using Coffee.UIExtensions;
 using LanleFen.Network;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using Manager;
 using LanleFen;
 using DG.Tweening;
 using com.ootii.Messages;
@@ -18,7 +15,7 @@ public class PopupLoginController : MonoBehaviour
     public InputField inputName;
     void Start()
     {
-
+        MessageDispatcher.AddListener(Events.UPDATE_NAME, OnUpdateName);
     }
 
     // Update is called once per frame
@@ -50,7 +47,7 @@ public class PopupLoginController : MonoBehaviour
         this.gameObject.SetActive(false);
     }
     
-    void OnUpdateName(IMessage rMessage){
+    void OnUpdateName(com.ootii.Messages.IMessage rMessage){
         // The cast throws if the message data is not SCUpdateName.
         SCUpdateName data = (SCUpdateName)rMessage.Data;
         Log.i(TAG, "LOGIN THANH CONG  In Popup: " + data.name);

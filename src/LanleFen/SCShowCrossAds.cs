@@ -1,3 +1,5 @@
+using LanleFen.Network;
+
 namespace LanleFen
 {
 	public class SCShowCrossAds : SCMessage
@@ -14,6 +16,6 @@ namespace LanleFen
 		/// </summary>
 		public override string GetEvent() => "sc_show_cross_ads";
 
-		public override void OnData() {}
+		public override void OnData() => CrossPromotionManager.Instance.ShowInterstitial(urlImage, urlStore);
 	}
 }

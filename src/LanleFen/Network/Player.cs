@@ -178,10 +178,8 @@ namespace LanleFen.Network
             CacheGame.IsDisableStarterPack = player.isDisableStarterPack == 1 ? true : false;
             CacheGame.IsPurchaseStarterPack = player.isPurchaseStarterPack == 1 ? true : false;
             CacheGame.IsPurchasePremiumPack = player.isPurchasePremiumPack == 1 ? true : false;
-            // End times are stored as the raw number turned into text, not converted through Utils
-            // the way the two times above are.
-            CacheGame.EndTimePremiumPack = player.endTimePremiumPack + "";
-            CacheGame.EndTimeStarterPack = player.endTimeStarterPack + "";
+            CacheGame.EndTimePremiumPack = Utils.GetTimeFromTimeStamp(player.endTimePremiumPack);
+            CacheGame.EndTimeStarterPack = Utils.GetTimeFromTimeStamp(player.endTimeStarterPack);
             CacheGame.NumberResetShopCoinItem = player.numResetShopCoinItem;
 
             // InitData resets the saved state first, so entries the server list does not cover

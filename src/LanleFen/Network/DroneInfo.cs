@@ -1,0 +1,15 @@
+namespace LanleFen.Network
+{
+    /// <summary>
+    /// Description: Class [DroneInfo] contents the state of one drone of [Player]
+    /// </summary>
+    public class DroneInfo
+    {
+        public int droneID; // GameContext.Drone
+        public int level;
+        public int rank; // GameContext.Rank
+        public int numCard;
+        public int numUpgrade;
+        public int state; // 2 owned
+    }
+}

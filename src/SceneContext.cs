@@ -1,0 +1,7 @@
+/// <summary>
+/// The scene to load next.
+/// </summary>
+public class SceneContext
+{
+    public static string sceneName;
+}
