@@ -28,7 +28,7 @@ namespace com.ootii.Messages
         {
             if (delay > 0)
             {
-                new MonoBehaviour().StartCoroutine(Later(messageType, data, delay));
+                UnityHost.coroutines.Add(new Coroutine(Later(messageType, data, delay)));
                 return;
             }
             handlers.TryGetValue(messageType, out var handler);

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Billing;
-using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -9,8 +8,6 @@ using Xunit;
 public class EventNoelTests : GameTest
 {
     static EventNoelManager Noel => EventNoelManager.Current;
-
-    static string TextOf(string name) => Find(name).GetComponent<Text>()?.text ?? Find(name).GetComponent<TextMeshProUGUI>().text;
 
     static string Box(int id) => Find("box" + id).GetComponent<SetAnimBoxNoel>().currentAnim;
 
@@ -192,8 +189,6 @@ public class EventNoelTests : GameTest
 public class CandyShopTests : GameTest
 {
     static EventNoelManager Noel => EventNoelManager.Current;
-
-    static string TextOf(string name) => Find(name).GetComponent<Text>()?.text ?? Find(name).GetComponent<TMPro.TextMeshProUGUI>().text;
 
     [Fact]
     public void ThePopupsOpenWithTheStorePricesAndClose()

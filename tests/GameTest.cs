@@ -54,6 +54,8 @@ public abstract class GameTest
 
     protected static bool Shown(string name) => Find(name).activeInHierarchy;
 
+    protected static string TextOf(string name) => Find(name).GetComponent<UnityEngine.UI.Text>()?.text ?? Find(name).GetComponent<TMPro.TextMeshProUGUI>().text;
+
     protected static void Frames(int count, float deltaTime = 0.02f)
     {
         for (int i = 0; i < count; i++)

@@ -35,7 +35,7 @@ public class PopupLoginTests : GameTest
         Popup.GoClick();
         Frames(5);
 
-        Assert.Equal("The name must be greater than 6 characters", Find("noticeText").GetComponent<Text>().text);
+        Assert.Equal("The name must be greater than 6 characters", TextOf("noticeText"));
         Assert.True(Shown("notice"));
         Assert.True(Shown("popup"));
         Assert.DoesNotContain("update_name {\"name\":\"Sixsix", Log);
@@ -134,15 +134,14 @@ public class LeaderboardTests : GameTest
     public void ALeaderboardFromTheServerReplacesOrExtendsItsList()
     {
         StartLoggedIn();
-        var list = Find("rank1").GetComponent<Text>();
 
         server.Send("leaderboard", "{\"leaderboard\":{\"type\":1,\"players\":[{\"ranking\":1,\"name\":\"Ann\"},{\"ranking\":2,\"name\":\"Bo\"}]},\"isRefresh\":1}");
-        RunUntil(() => list.text == "1. Ann, 2. Bo");
+        RunUntil(() => TextOf("rank1") == "1. Ann, 2. Bo");
         server.Send("leaderboard", "{\"leaderboard\":{\"type\":1,\"players\":[{\"ranking\":3,\"name\":\"Cy\"}]},\"isRefresh\":0}");
-        RunUntil(() => list.text == "1. Ann, 2. Bo, 3. Cy");
+        RunUntil(() => TextOf("rank1") == "1. Ann, 2. Bo, 3. Cy");
         server.Send("leaderboard", "{\"leaderboard\":{\"type\":1,\"players\":[{\"ranking\":1,\"name\":\"Di\"}]},\"isRefresh\":1}");
-        RunUntil(() => list.text == "1. Di");
+        RunUntil(() => TextOf("rank1") == "1. Di");
 
-        Assert.Equal(string.Empty, Find("rank0").GetComponent<Text>().text);
+        Assert.Equal(string.Empty, TextOf("rank0"));
     }
 }
