@@ -454,23 +454,15 @@ namespace UnityEngine.SceneManagement
 {
     public struct Scene
     {
-        public string name;
-
         /// <summary>The objects without a parent, in creation order.</summary>
         public GameObject[] GetRootGameObjects() => UnityHost.objects.Where(o => o.transform.parent == null).ToArray();
     }
 
     public static class SceneManager
     {
-        static Scene activeScene;
-
-        public static Scene GetActiveScene() => activeScene;
+        public static Scene GetActiveScene() => new Scene();
 
         /// <summary>No scene files exist here, so the load is logged and the objects stay.</summary>
-        public static void LoadScene(string sceneName)
-        {
-            activeScene.name = sceneName;
-            Debug.Log("LoadScene " + sceneName);
-        }
+        public static void LoadScene(string sceneName) => Debug.Log("LoadScene " + sceneName);
     }
 }
