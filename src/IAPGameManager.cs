@@ -8,7 +8,6 @@ using UnityEngine.UI;
 public class IAPGameManager : MonoBehaviour
 {
     public static IAPGameManager Current;
-    public static string TAG = "IAPGameManager";
 
     // In the order of EventNoelManager.PackCandy: big, normal, mini
     public static readonly string[] candyPackIds = { "candy_big_pack", "candy_pack", "candy_mini_pack" };

@@ -20,8 +20,8 @@ namespace UnityEngine
     {
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
-        public static float time;
-        public static int frameCount;
+        internal static float time;
+        internal static int frameCount;
         public static bool mouseButton;
         public static Vector2 mousePosition;
         public static KeyCode? keyDown;
