@@ -11,6 +11,8 @@ public class EventNoelTests : GameTest
 
     static string Box(int id) => Find("box" + id).GetComponent<SetAnimBoxNoel>().currentAnim;
 
+    static TimeSpan TimeLeft(string name) => TimeSpan.ParseExact(TextOf(name), @"h\h\ m\ms\s", null);
+
     static string[] ShownItems() => Enumerable.Range(0, 7).Where(i => Shown("item" + i)).Select(i => i + ":" + TextOf("item" + i)).ToArray();
 
     void Candy(int collected, int spendable)
@@ -157,16 +159,19 @@ public class EventNoelTests : GameTest
     [Fact]
     public void WithLessThanADayLeftTheTimeCountsDownAndTheButtonHidesAtZero()
     {
-        CacheGame.EndTimeEventNoel = DateTime.Now.AddHours(5).ToBinary().ToString();
+        var end = DateTime.Now.AddHours(5);
+        CacheGame.EndTimeEventNoel = end.ToBinary().ToString();
         Start();
         Noel.ShowPanelNoel();
         Assert.False(Shown("timeEventDays"));
-        Assert.Equal("4h 59m59s", TextOf("timeEvent"));
-        Assert.Equal("4h 59m59s", TextOf("btnNoelTime"));
+        // Awake saw no less time left than there is now, and whole seconds are shown.
+        var shown = TimeLeft("timeEvent");
+        Assert.InRange(shown, end - DateTime.Now - TimeSpan.FromSeconds(1), TimeSpan.FromHours(5));
+        Assert.Equal(TextOf("timeEvent"), TextOf("btnNoelTime"));
 
         Frames(3, 1f);
 
-        Assert.Equal("4h 59m56s", TextOf("timeEvent"));
+        Assert.Equal(shown - TimeSpan.FromSeconds(3), TimeLeft("timeEvent"));
 
         CacheGame.EndTimeEventNoel = DateTime.Now.AddSeconds(2).ToBinary().ToString();
         UnityHost.Reset();
@@ -212,6 +217,7 @@ public class CandyShopTests : GameTest
 
         Noel.PurchaseCandy((int)EventNoelManager.PackCandy.Big_Pack);
 
+        Assert.Contains("Store purchase candy_big_pack: unpaid", Log);
         Assert.Equal("Purchase failed", TextOf("noticeText"));
         Assert.Equal(0, GameContext.currentNumberCandyEventNoel);
     }
@@ -239,15 +245,16 @@ public class CandyShopTests : GameTest
     [Fact]
     public void CandyIsTradedForCoinsWhileThereIsEnough()
     {
-        GameContext.currentNumberCandyEventNoel = 120;
+        GameContext.currentNumberCandyEventNoel = 100;
         GameContext.numberCandyEventNoelCollected = 120;
         Start();
         Noel.ShowPanelNoel();
 
-        Noel.Buy1500Coin();
         Noel.Buy16000Coin();
+        GameContext.currentNumberCandyEventNoel = 10;
+        Noel.Buy1500Coin();
         Assert.Equal(17500, CacheGame.GetCoins());
-        Assert.Equal("10", TextOf("candy"));
+        Assert.Equal("0", TextOf("candy"));
 
         Noel.Buy90000Coin();
         Assert.Equal("Not enough Candys", TextOf("noticeText"));
@@ -267,8 +274,9 @@ public class LevelNoelTests : GameTest
         Assert.Equal(0, noel.dataLevelNoel.numberStar);
 
         noel.SetDataLevelNoel(GameContext.ModeLevel.Hard, 5000, true);
-        noel.SetDataLevelNoel(GameContext.ModeLevel.Normal, 3000, true);
         noel.SetDataLevelNoel(GameContext.ModeLevel.Hard, 4000, true);
+        noel.SetDataLevelNoel(GameContext.ModeLevel.Normal, 3000, true);
+        noel.SetDataLevelNoel(GameContext.ModeLevel.Easy, 800, true);
 
         UnityHost.Reset();
         Start();

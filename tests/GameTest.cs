@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Threading;
 using Billing;
 using Facebook.Unity;
@@ -12,15 +13,24 @@ using Xunit;
 
 /// <summary>
 /// Each test starts from a new install: no objects, no saved state, the game's static state as a
-/// new run has it, and the console captured. Start builds the example's scene against the server.
+/// new run has it, a server and a console log of its own. Start builds the example's scene against
+/// that server, so an earlier test's connection reaches neither this test's game nor its log.
 /// </summary>
 public abstract class GameTest
 {
-    protected static readonly GameServer server = new GameServer(0);
-    protected readonly StringWriter output = new StringWriter();
+    protected readonly GameServer server;
+    readonly StringBuilder log = new StringBuilder();
+
+    static GameTest()
+    {
+        Console.SetOut(new TestConsole());
+    }
 
     protected GameTest()
     {
+        // Set before the server starts, so that its threads write into this test's log.
+        TestConsole.log.Value = log;
+        server = new GameServer(0);
         UnityHost.Reset();
         PlayerPrefs.DeleteAll();
         OnlineCache.isLoged = false;
@@ -31,7 +41,6 @@ public abstract class GameTest
         GameContext.totalKeySuperPrize = 0;
         Store.paid = false;
         FB.signedInUser = null;
-        Console.SetOut(output);
     }
 
     protected void Start()
@@ -40,15 +49,25 @@ public abstract class GameTest
         Frames(1);
     }
 
+    /// <summary>
+    /// Starts and waits until the server has answered the login's last step, the upload of the
+    /// player; what the server sends after that reaches the game after that answer.
+    /// </summary>
     protected void StartLoggedIn()
     {
         Start();
         RunUntil(() => Log.Contains("server -> update_player"));
-        Thread.Sleep(50);
-        Frames(1);
     }
 
-    protected string Log => output.ToString();
+    protected string Log
+    {
+        get { lock (log) return log.ToString(); }
+    }
+
+    protected void ClearLog()
+    {
+        lock (log) log.Clear();
+    }
 
     protected static GameObject Find(string name) => UnityHost.Objects.First(o => o.name == name);
 
@@ -74,4 +93,28 @@ public abstract class GameTest
         }
         Assert.True(condition());
     }
+}
+
+/// <summary>
+/// The console as the tests read it: a line goes to the log of the test whose thread writes it, or
+/// that started the thread (the server's threads), and a log is written and read under its lock.
+/// </summary>
+sealed class TestConsole : TextWriter
+{
+    public static readonly AsyncLocal<StringBuilder> log = new AsyncLocal<StringBuilder>();
+
+    public override Encoding Encoding => Encoding.UTF8;
+
+    public override void Write(char value) => Write(value.ToString());
+
+    public override void Write(string value)
+    {
+        var current = log.Value;
+        if (current != null)
+        {
+            lock (current) current.Append(value);
+        }
+    }
+
+    public override void WriteLine(string value) => Write(value + NewLine);
 }

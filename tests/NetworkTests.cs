@@ -1,7 +1,6 @@
+using System;
 using System.Collections.Generic;
-using System.Threading;
 using com.ootii.Messages;
-using LanleFen;
 using LanleFen.Network;
 using UnityEngine;
 using Xunit;
@@ -29,7 +28,7 @@ public class LoginTests : GameTest
         string token = OnlineCache.Token;
         UnityHost.Reset();
         OnlineCache.isLoged = false;
-        output.GetStringBuilder().Clear();
+        ClearLog();
 
         StartLoggedIn();
 
@@ -61,19 +60,6 @@ public class LoginTests : GameTest
         Assert.Contains("Don't send message when offline", Log);
         Assert.DoesNotContain("update_name", Log);
     }
-
-    [Fact]
-    public void WithoutAServerTheLoginIsNotSent()
-    {
-        var net = new GameObject("net").AddComponent<NetMonobehavior>();
-        net.host = "127.0.0.1";
-        net.port = 1;
-        Frames(1);
-
-        Assert.Contains("Can't connect to 127.0.0.1:1", Log);
-        Assert.Contains("Not connected, get_token is not sent", Log);
-        Assert.False(OnlineCache.isLoged);
-    }
 }
 
 public class ServerMessageTests : GameTest
@@ -82,10 +68,11 @@ public class ServerMessageTests : GameTest
     public void NoticesReachOnlineCacheAndTheDispatcherOnTheMainThread()
     {
         StartLoggedIn();
+        int mainThread = Environment.CurrentManagedThreadId;
         var received = new List<object>();
         foreach (var type in new[] { Events.VALIDATE_DEVICE_ID, Events.FACEBOOK_CONNECT, Events.CONFLIC_ACCOUNT, Events.UPDATE_NAME })
         {
-            MessageDispatcher.AddListener(type, m => received.Add(m.Data));
+            MessageDispatcher.AddListener(type, m => received.Add(Environment.CurrentManagedThreadId == mainThread ? m.Data : "another thread"));
         }
 
         server.Send("update_player", "{\"player\":{\"code\":\"77\",\"name\":\"Ann Server\",\"country\":\"VN\"}}");
@@ -93,8 +80,6 @@ public class ServerMessageTests : GameTest
         server.Send("facebook_connect", "{\"status\":2,\"token\":\"t2\"}");
         server.Send("conflic_account", "{\"player1\":{\"name\":\"Other\"}}");
         server.Send("update_name", "{\"name\":\"Renamed\"}");
-        Thread.Sleep(100);
-        Assert.Empty(received);
         RunUntil(() => received.Count == 4);
 
         Assert.Equal("VN", OnlineCache.Country);

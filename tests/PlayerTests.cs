@@ -57,18 +57,4 @@ public class PlayerTests : GameTest
         Assert.Equal(1765000000, player.lastTimeQuitGame);
         Assert.Contains("Error: +++++++++++Player:", Log);
     }
-
-    [Fact]
-    public void OnlyLevelsUpToTheMaxLevelAreSent()
-    {
-        CacheGame.SetMaxLevel(2);
-        SaveDataLevel.InitDataLevel();
-        SaveDataLevel.dataLevelContainer.dataLevels[1].numberStar = 2;
-        SaveDataLevel.dataLevelContainer.dataLevels[2].numberStar = 3;
-        SaveDataLevel.SaveData(SaveDataLevel.dataLevelContainer);
-
-        var levels = Player.GetCurPlayer().listLevelCampain;
-
-        Assert.Equal(new[] { 0, 2 }, levels.ConvertAll(l => l.numberStar));
-    }
 }

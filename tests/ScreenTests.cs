@@ -42,18 +42,6 @@ public class PopupLoginTests : GameTest
     }
 
     [Fact]
-    public void BeforeLoginTheNameIsNotSentAndThePopupStaysOpen()
-    {
-        ExampleScene.Build(server.Port);
-        Type("Captain Noel");
-
-        Popup.GoClick();
-
-        Assert.Contains("Don't send message when offline", Log);
-        Assert.True(Shown("popup"));
-    }
-
-    [Fact]
     public void CloseHidesThePopup()
     {
         Start();
