@@ -48,9 +48,16 @@ public class CrossCache
     {
         WWW www = new WWW(url);
         yield return www;
-        // Cached before the callback runs, so GetTexture2D called inside the callback finds this
-        // url.
-        dicUrlToTexture2D[url] = www.texture;
-        onLoadedImage(www.texture);
+        // A failed download is neither cached nor shown, so the next show downloads it again.
+        if (string.IsNullOrEmpty(www.error))
+        {
+            // Read once: each read of www.texture makes a new texture.
+            Texture2D texture = www.texture;
+            // Cached before the callback runs, so GetTexture2D called inside the callback finds
+            // this url.
+            dicUrlToTexture2D[url] = texture;
+            onLoadedImage(texture);
+        }
+        www.Dispose();
     }
 }

@@ -6,6 +6,7 @@ using UnityEngine;
 /// Holds one plane's saved state; the values are copied straight from the constructor arguments
 /// with no checks.
 /// </summary>
+[System.Serializable]
 public class DataPlaneToSave
 {
     public GameContext.Plane planeID;
@@ -41,6 +42,7 @@ public class DataPlaneContainer
 /// <summary>
 /// Holds one drone's saved state, copied straight from the constructor arguments with no checks.
 /// </summary>
+[System.Serializable]
 public class DataDroneToSave
 {
     public GameContext.Drone doneID;

@@ -279,6 +279,9 @@ namespace UnityEngine
 
         public bool isDone => load.IsCompleted;
 
+        /// <summary>The failure's message; null while loading or after a success.</summary>
+        public string error => load.IsFaulted ? load.Exception.InnerException.Message : null;
+
         public Texture2D texture
         {
             get
@@ -293,6 +296,11 @@ namespace UnityEngine
                 }
                 return loaded;
             }
+        }
+
+        /// <summary>Nothing is held open here: the bytes were read whole.</summary>
+        public void Dispose()
+        {
         }
     }
 

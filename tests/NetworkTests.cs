@@ -49,6 +49,19 @@ public class LoginTests : GameTest
     }
 
     [Fact]
+    public void AnErrorAnswerToTheValidationLeavesTheGameLoggedOut()
+    {
+        StartLoggedIn();
+        OnlineCache.isLoged = false;
+
+        server.Send("validate_token", "{\"status\":1}");
+        server.Send("update_name", "{\"name\":\"Handled\"}");
+        RunUntil(() => OnlineCache.Name == "Handled");
+
+        Assert.False(OnlineCache.isLoged);
+    }
+
+    [Fact]
     public void OfflineOnlyTheLoginAndMergeMessagesAreSent()
     {
         NetManager.Instance.Connect("127.0.0.1", server.Port);

@@ -1,3 +1,4 @@
+using System.Collections;
 using System.IO;
 using System.Linq;
 using Facebook.Unity;
@@ -105,6 +106,28 @@ public class CrossAdsTests : GameTest
         Assert.Equal("https://store.test/second", CrossPromotionManager.Instance.curUrlStore);
         Assert.Same(CrossCache.Instance.GetTexture2D(image), CrossPromotionManager.Instance.curTexture2D);
         Assert.Equal(2, UnityHost.Objects.Count(o => o.GetComponent<CrossInterstitial>() != null));
+    }
+
+    [Fact]
+    public void AFailedDownloadIsNeitherCachedNorShownSoTheNextShowDownloadsAgain()
+    {
+        string image = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        Start();
+        bool loaded = false, finished = false;
+        IEnumerator Load()
+        {
+            yield return CrossCache.Instance.LoadTexture2D(image, texture => loaded = true);
+            finished = true;
+        }
+        Find("net").GetComponent<NetMonobehavior>().StartCoroutine(Load());
+        RunUntil(() => finished);
+        Assert.False(loaded);
+        Assert.False(CrossCache.Instance.HasTexture2D(image));
+
+        File.WriteAllBytes(image, new byte[] { 1, 2, 3 });
+        CrossPromotionManager.Instance.ShowInterstitial(image, "https://store.test/app");
+        RunUntil(() => UnityHost.draws.Count == 1);
+        Assert.Equal(3, CrossPromotionManager.Instance.curTexture2D.bytes.Length);
     }
 
     static void Click(float x, float y)

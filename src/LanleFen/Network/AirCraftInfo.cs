@@ -3,6 +3,7 @@ namespace LanleFen.Network
     /// <summary>
     /// Description: Class [AirCraftInfo] contents the state of one aircraft of [Player]
     /// </summary>
+    [System.Serializable]
     public class AirCraftInfo
     {
         public int aircarftID; // GameContext.Plane

@@ -3,6 +3,7 @@ namespace LanleFen.Network
     /// <summary>
     /// Description: Class [DroneInfo] contents the state of one drone of [Player]
     /// </summary>
+    [System.Serializable]
     public class DroneInfo
     {
         public int droneID; // GameContext.Drone

@@ -8,6 +8,7 @@ namespace LanleFen.Network
     /// <summary>
     /// Description: Class [Player] contents all data information of [Player]
     /// </summary>
+    [System.Serializable]
     public class Player
     {
         /// <summary>

@@ -6,7 +6,7 @@ namespace LanleFen.Network
     public abstract class SCMessage : IMessage
     {
         /// <summary>
-        /// Status codes for the status field; SCValidateToken additionally treats 1 as success.
+        /// Status codes for the status field.
         /// </summary>
         public const int SUCCESS = 0;
         public const int ERROR = 1;

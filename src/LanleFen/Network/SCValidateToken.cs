@@ -18,9 +18,8 @@ namespace LanleFen.Network
 
         public override void OnData()
         {
-            // Status 1 is also treated as success here, even though SCMessage defines 1 as ERROR.
             // On success the local progress is pushed to the server.
-            if (status == SUCCESS || status == 1)
+            if (status == SUCCESS)
             {
                 OnlineCache.isLoged = true;
                 new CSUpdatePlayer(Player.GetCurPlayer(), "ValidateToken", "Home").Send();
