@@ -144,15 +144,15 @@ namespace LanleFen.Network
             {
                 foreach (var drone in player.drones)
                 {
-                    var plane = (GameContext.Drone) drone.droneID;
+                    var droneID = (GameContext.Drone) drone.droneID;
                     var rank = (GameContext.Rank) drone.rank;
                     // Drones have no separate unlock step here; only state 2 marks one as owned.
                     if (drone.state == 2)
                     {
-                        CacheGame.SetOwnedDrone(plane);
+                        CacheGame.SetOwnedDrone(droneID);
                     }
-                    DataGame.Current.SetRankDrone(plane, rank);
-                    CacheGame.SetLevelDrone(plane, drone.level);
+                    DataGame.Current.SetRankDrone(droneID, rank);
+                    CacheGame.SetLevelDrone(droneID, drone.level);
                 }
             }
 
@@ -315,9 +315,9 @@ namespace LanleFen.Network
                     player.firstTimeInitGame = Utils.ToTimeStamp(CacheGame.FirstTimeInitGame);
                 }
             }
-            catch (Exception SE)
+            catch (Exception ex)
             {
-                Log.e(TAG, SE.Message);
+                Log.e(TAG, ex.Message);
             }
 
             try
@@ -327,9 +327,9 @@ namespace LanleFen.Network
                     player.lastTimeQuitGame = Utils.ToTimeStamp(CacheGame.LastTimeQuitGame);
                 }
             }
-            catch (Exception SE)
+            catch (Exception ex)
             {
-                Log.e(TAG, SE.Message);
+                Log.e(TAG, ex.Message);
             }
 
             try
@@ -339,9 +339,9 @@ namespace LanleFen.Network
                     player.endTimePremiumPack = Utils.ToTimeStamp(CacheGame.EndTimePremiumPack);
                 }
             }
-            catch (Exception SE)
+            catch (Exception ex)
             {
-                Log.e(TAG, SE.Message);
+                Log.e(TAG, ex.Message);
             }
 
             try
@@ -351,9 +351,9 @@ namespace LanleFen.Network
                     player.endTimeStarterPack = Utils.ToTimeStamp(CacheGame.EndTimeStarterPack);
                 }
             }
-            catch (Exception SE)
+            catch (Exception ex)
             {
-                Log.e(TAG, SE.Message);
+                Log.e(TAG, ex.Message);
             }
 
             player.secondRecoveryEnergy = CacheGame.SecondRecoveryEnergy;
@@ -369,8 +369,7 @@ namespace LanleFen.Network
                 SaveDataStateItemShopCoin.InitData();
             }
 
-            var temp1 = SaveDataStateItemShopCoin.stateItemShopCoin.canBuyItem;
-            foreach (var item in temp1)
+            foreach (var item in SaveDataStateItemShopCoin.stateItemShopCoin.canBuyItem)
             {
                 stateItemShopCoin.Add(item ? 1 : 0);
             }
@@ -383,8 +382,7 @@ namespace LanleFen.Network
                 SaveDataStateRewardOneTimeEndlessMode.InitData();
             }
 
-            var temp2 = SaveDataStateRewardOneTimeEndlessMode.arrStateClaimRewards.arrStateReward;
-            foreach (var item in temp2)
+            foreach (var item in SaveDataStateRewardOneTimeEndlessMode.arrStateClaimRewards.arrStateReward)
             {
                 stateClaimRewardOneTimeEndlessMode.Add(item ? 1 : 0);
             }
@@ -395,11 +393,11 @@ namespace LanleFen.Network
             // entries at indices 0–4 go out, which assumes the saved array holds at least that
             // many.
             SaveDataLevel.LoadData();
-            var data1Container = SaveDataLevel.dataLevelContainer;
+            var dataLevelContainer = SaveDataLevel.dataLevelContainer;
             List<DataLevel> dataLevels = new List<DataLevel>();
             for (int i = 0; i < CacheGame.GetMaxLevel(); i++)
             {
-                dataLevels.Add(data1Container.dataLevels[i]);
+                dataLevels.Add(dataLevelContainer.dataLevels[i]);
             }
 
             player.listLevelCampain = dataLevels;
@@ -455,24 +453,23 @@ namespace LanleFen.Network
         public static List<AirCraftInfo> GetAirCraftInfos()
         {
             List<AirCraftInfo> aircraftInfos = new List<AirCraftInfo>();
-            foreach (var temp in DataGame.Current.arrPlanes)
+            foreach (var dataPlane in DataGame.Current.arrPlanes)
             {
                 AirCraftInfo aircraft = new AirCraftInfo();
-                aircraft.aircarftID = (int) temp.planeID;
-                aircraft.level = temp.planeData.Level;
+                aircraft.aircarftID = (int) dataPlane.planeID;
+                aircraft.level = dataPlane.planeData.Level;
 
-                string currentRank = temp.planeData.CurrentRank;
                 // CurrentRank must be a name in GameContext.Rank, or Enum.Parse throws and the
                 // whole list is lost.
-                aircraft.rank = (int) Enum.Parse(typeof(GameContext.Rank), currentRank);
-                aircraft.numCard = temp.planeData.NumberCardToEvolve;
-                aircraft.numBackUpPlane = CacheGame.GetNumberBackUpPlane(temp.planeID);
-                if (temp.planeData.IsUnlock)
+                aircraft.rank = (int) Enum.Parse(typeof(GameContext.Rank), dataPlane.planeData.CurrentRank);
+                aircraft.numCard = dataPlane.planeData.NumberCardToEvolve;
+                aircraft.numBackUpPlane = CacheGame.GetNumberBackUpPlane(dataPlane.planeID);
+                if (dataPlane.planeData.IsUnlock)
                 {
                     aircraft.state = 1;
                 }
 
-                if (temp.planeData.IsOwned)
+                if (dataPlane.planeData.IsOwned)
                 {
                     aircraft.state = 2;
                 }
@@ -490,15 +487,15 @@ namespace LanleFen.Network
         public static List<DroneInfo> GetDroneInfos()
         {
             List<DroneInfo> droneInfos = new List<DroneInfo>();
-            foreach (var temp in DataGame.Current.arrDrones)
+            foreach (var dataDrone in DataGame.Current.arrDrones)
             {
                 DroneInfo drone = new DroneInfo();
-                drone.droneID = (int) temp.droneID;
-                drone.level = temp.droneData.Level;
-                drone.numCard = temp.droneData.CardEvolveDrone;
-                drone.numUpgrade = CacheGame.GetNumberUpgradeDrone(temp.droneID);
-                drone.rank = (int) Enum.Parse(typeof(GameContext.Rank), temp.droneData.CurrentRank);
-                if (temp.droneData.IsOwned)
+                drone.droneID = (int) dataDrone.droneID;
+                drone.level = dataDrone.droneData.Level;
+                drone.numCard = dataDrone.droneData.CardEvolveDrone;
+                drone.numUpgrade = CacheGame.GetNumberUpgradeDrone(dataDrone.droneID);
+                drone.rank = (int) Enum.Parse(typeof(GameContext.Rank), dataDrone.droneData.CurrentRank);
+                if (dataDrone.droneData.IsOwned)
                 {
                     drone.state = 2;
                 }
