@@ -41,8 +41,7 @@ public class EventNoelManager : MonoBehaviour
             this.textNumberCandy.text = string.Empty + numberCandy;
             // A saved true means the box was already opened, so it shows as open and is never
             // marked claimable again.
-            var stateBox = SaveDataEventNoel.StateItem(idBox - 1);
-            if (stateBox)
+            if (SaveDataEventNoel.StateItem(idBox - 1))
             {
                 animBoxNoel.SetAnimOpen();
                 rewardClaimed = true;
@@ -290,8 +289,7 @@ public class EventNoelManager : MonoBehaviour
         else
         {
             // The saved value is a DateTime.ToBinary number kept as a string.
-            var deserializedTime = System.Convert.ToInt64(timeBinary);
-            endTimeEventNoel = System.DateTime.FromBinary(deserializedTime);
+            endTimeEventNoel = System.DateTime.FromBinary(System.Convert.ToInt64(timeBinary));
         }
         var timeSpanNoel = GameContext.GetTimeSpan(endTimeEventNoel, System.DateTime.Now);
         // While a day or more remains, only whole days are shown; otherwise the seconds left drive
@@ -852,7 +850,8 @@ public class EventNoelManager : MonoBehaviour
             dataLevelNoel.scoreEasy = 0;
             dataLevelNoel.scoreNormal = 0;
             dataLevelNoel.scoreHard = 0;
-            Debug.Log("Data Level Noel:" + (CacheGame.DataLevelNoel = JsonUtility.ToJson(dataLevelNoel, true)));
+            CacheGame.DataLevelNoel = JsonUtility.ToJson(dataLevelNoel, true);
+            Debug.Log("Data Level Noel:" + CacheGame.DataLevelNoel);
         }
         else
         {
