@@ -37,7 +37,7 @@ public class CrossPromotionManager
         {
             // This class is not a MonoBehaviour, so the download coroutine runs on the persistent
             // NetMonobehavior.
-            PersistentSingleton<NetMonobehavior>.Instance.StartCoroutine(CrossCache.Instance.LoadTexture2D(urlImage, delegate (Texture2D onLoadedImage)
+            NetMonobehavior.Instance.StartCoroutine(CrossCache.Instance.LoadTexture2D(urlImage, delegate (Texture2D loadedTexture)
             {
                 texture = CrossCache.Instance.GetTexture2D(urlImage);
                 DoShowInterstitial(texture, urlStore);

@@ -8,9 +8,6 @@ namespace LanleFen
 
 		public string urlStore;
 
-		public SCShowCrossAds() : base() {}
-
-		
 		/// <summary>
 		/// Event name matched against incoming server messages.
 		/// </summary>
